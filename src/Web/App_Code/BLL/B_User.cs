@@ -1,0 +1,6 @@
+namespace EvreTix.BLL
+{
+    public class B_User
+    {
+    }
+}
