@@ -37,5 +37,16 @@ check "list: no unpublished or other node's titles" lacks 'Draft plan\|Team phot
 get "$B/App/List.aspx?NodeID=2&ID=1"
 check "list: photo node's titles link to PhotoLook.aspx" has 'PhotoLook.aspx?modeid=3&NodeID=2&ID=1'
 
+get "$L&txtPage=2&CurrentPage=2"
+check "paging: the second page with the previous link" has "GID=9&.*GID=1&.*id=\"Nextpage\"><a "
+get "$B/App/List.aspx$(echo "$page" | sed -n "s/.*id=\"Nextpage\"><a href='\([^']*\)'.*/\1/p")"
+check "paging: the linked page keeps the app" has 'Label1">Enterprise Portal<.*GID=12&.*GID=10&'
+get "$L"
+post "$L" -d __EVENTTARGET=txtPage -d txtPage=3 -d DropDownList1=1
+check "page size: a txtPage postback shows 3 items a page" has 'GID=9&.*Currentpage=2&txtPage=3&'
+get "$L&txtPage=2"
+post "$L&txtPage=2" -d __EVENTTARGET=DropDownList1 -d txtPage= -d DropDownList1=2
+check "page picker: a DropDownList1 postback shows the page picked" has 'GID=9&.*GID=1&.*selected="selected" value="2"'
+
 echo "$pass passed, $fail failed"
 [ $fail -eq 0 ]

@@ -158,10 +158,16 @@ public partial class App_List : System.Web.UI.Page
             Nextpage.Enabled = true;
         }
 
-        Toppage.Text = "<a href='?Currentpage=0&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "' target='_self'>首页</a>";
+        DropDownList1.Items.Clear();
+        for (int i = 1; i <= allpagenum; i++)
+        {
+            DropDownList1.Items.Add(i.ToString());
+        }
+        DropDownList1.SelectedValue = page.ToString();
+        Toppage.Text = "<a href='?Currentpage=0&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>首页</a>";
         if (Nextpage.Enabled)
         {
-            Nextpage.Text = "<a href='?Currentpage=" + downpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "' target='_self'>上一页</a>";
+            Nextpage.Text = "<a href='?Currentpage=" + downpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>上一页</a>";
         }
         else
         {
@@ -169,13 +175,13 @@ public partial class App_List : System.Web.UI.Page
         }
         if (Downpage.Enabled)
         {
-            Downpage.Text = "<a href='?Currentpage=" + nextpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "' target='_self'>下一页</a>";
+            Downpage.Text = "<a href='?Currentpage=" + nextpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>下一页</a>";
         }
         else
         {
             Downpage.Text = "下一页";
         }
-        Endpage.Text = "<a href='?Currentpage=" + endpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "' target='_self'>尾页</a>";
+        Endpage.Text = "<a href='?Currentpage=" + endpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>尾页</a>";
     }
     protected void txtPage_TextChanged(object sender, EventArgs e)
     {
