@@ -41,6 +41,13 @@ get "$L&txtPage=2&CurrentPage=2"
 check "paging: the second page with the previous link" has "GID=9&.*GID=1&.*id=\"Nextpage\"><a "
 get "$B/App/List.aspx$(echo "$page" | sed -n "s/.*id=\"Nextpage\"><a href='\([^']*\)'.*/\1/p")"
 check "paging: the linked page keeps the app" has 'Label1">Enterprise Portal<.*GID=12&.*GID=10&'
+get "$L&type=it%27s"
+check "paging: an apostrophe in type stays inside the links" has "type=it%27s&"
+get "$L&txtPage=2&CurrentPage=5"
+check "paging: a page past the end shows the first page" has 'GID=12&.*GID=10&.*selected="selected" value="1"'
+get "$L&txtPage=abc"
+post "$L&txtPage=abc" -d __EVENTTARGET=txtPage -d txtPage=abc -d DropDownList1=1
+check "page size: a non-numeric size keeps 10 a page" has 'GID=12&.*GID=1&'
 get "$L"
 post "$L" -d __EVENTTARGET=txtPage -d txtPage=3 -d DropDownList1=1
 check "page size: a txtPage postback shows 3 items a page" has 'GID=9&.*Currentpage=2&txtPage=3&'

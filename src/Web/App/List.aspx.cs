@@ -74,6 +74,7 @@ public partial class App_List : System.Web.UI.Page
                     if (nr.Rows[i]["NodeID"].ToString().Equals(NodeID.ToString()))
                     {
                         str = "<a href=\"PhotoLook.aspx?modeid=" + ModelID + "&NodeID=" + NodeID + "&ID=" + DataConverter.CLng(Request.QueryString["ID"]) + "\"  target='_self'>" + BaseClass.CheckInjection(Title) + "</a>";
+                        break;
                     }
                     else
                     {
@@ -116,17 +117,17 @@ public partial class App_List : System.Web.UI.Page
         PagedDataSource pds = new PagedDataSource();
         pds.DataSource = nerd.DefaultView;
         pds.AllowPaging = true;
-        if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+        if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
         {
             pds.PageSize = Convert.ToInt32(Request.QueryString["txtPage"]);
         }
-        if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+        if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
         {
             pds.PageSize = Convert.ToInt32(Request.Form["txtPage"]);
         }
 
         pds.CurrentPageIndex = page - 1;
-        if (nerd != null && pds.PageSize >= nerd.Rows.Count)
+        if (nerd != null && (pds.PageSize >= nerd.Rows.Count || page > pds.PageCount))
         {
             pds.CurrentPageIndex = 0;
             page = 1;
@@ -164,10 +165,10 @@ public partial class App_List : System.Web.UI.Page
             DropDownList1.Items.Add(i.ToString());
         }
         DropDownList1.SelectedValue = page.ToString();
-        Toppage.Text = "<a href='?Currentpage=0&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>首页</a>";
+        Toppage.Text = "<a href='?Currentpage=0&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>首页</a>";
         if (Nextpage.Enabled)
         {
-            Nextpage.Text = "<a href='?Currentpage=" + downpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>上一页</a>";
+            Nextpage.Text = "<a href='?Currentpage=" + downpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>上一页</a>";
         }
         else
         {
@@ -175,13 +176,13 @@ public partial class App_List : System.Web.UI.Page
         }
         if (Downpage.Enabled)
         {
-            Downpage.Text = "<a href='?Currentpage=" + nextpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>下一页</a>";
+            Downpage.Text = "<a href='?Currentpage=" + nextpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>下一页</a>";
         }
         else
         {
             Downpage.Text = "下一页";
         }
-        Endpage.Text = "<a href='?Currentpage=" + endpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Request["type"] + "&NodeID=" + Request["NodeID"] + "&ID=" + Request["ID"] + "' target='_self'>尾页</a>";
+        Endpage.Text = "<a href='?Currentpage=" + endpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>尾页</a>";
     }
     protected void txtPage_TextChanged(object sender, EventArgs e)
     {

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Web;
 
 namespace EvreTix.BLL
@@ -13,7 +14,7 @@ namespace EvreTix.BLL
         }
         public DataTable GetContentList(int NodeID, string flag, string title, int type)
         {
-            return Sel("NodeID=" + NodeID + " AND Status='" + flag + "' AND Title LIKE '%" + title + "%'", "GeneralID DESC");
+            return Sel("NodeID=" + NodeID + " AND Status='" + flag.Replace("'", "''") + "' AND Title LIKE '%" + Regex.Replace(title, @"[\[\]*%]", "[$0]").Replace("'", "''") + "%'", "GeneralID DESC");
         }
     }
 }
