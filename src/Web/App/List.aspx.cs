@@ -42,7 +42,7 @@ public partial class App_List : System.Web.UI.Page
 
     private int type = 0;
     private int ID;
-    DataTable nerd = new DataTable();
+    DataTable table = new DataTable();
     private string title = "";
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -111,11 +111,11 @@ public partial class App_List : System.Web.UI.Page
             page = 1;
         EvreTix.Model.M_Node node = bNode.GetNodeXML(DataConverter.CLng(NodeID));
 
-        nerd = bll.GetContentList(DataConverter.CLng(NodeID), flag, title, type);
+        table = bll.GetContentList(DataConverter.CLng(NodeID), flag, title, type);
      
         Label2.Text = node.NodeName;
         PagedDataSource pds = new PagedDataSource();
-        pds.DataSource = nerd.DefaultView;
+        pds.DataSource = table.DefaultView;
         pds.AllowPaging = true;
         if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
         {
@@ -127,7 +127,7 @@ public partial class App_List : System.Web.UI.Page
         }
 
         pds.CurrentPageIndex = page - 1;
-        if (nerd != null && (pds.PageSize >= nerd.Rows.Count || page > pds.PageCount))
+        if (table != null && (pds.PageSize >= table.Rows.Count || page > pds.PageCount))
         {
             pds.CurrentPageIndex = 0;
             page = 1;
@@ -196,13 +196,13 @@ public partial class App_List : System.Web.UI.Page
     protected string GetColor()
     {
         int ID = DataConverter.CLng(Request.QueryString["ID"]);
-        nerd = app.Sel(ID);
+        table = app.Sel(ID);
         string s = "";
-        if (nerd.Rows.Count > 0)
+        if (table.Rows.Count > 0)
         {
-            if (nerd.Rows[0]["Colors"] != null)
+            if (table.Rows[0]["Colors"] != null)
             {
-                 s = nerd.Rows[0]["Colors"].ToString();
+                 s = table.Rows[0]["Colors"].ToString();
             }
            
         }
