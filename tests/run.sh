@@ -38,8 +38,8 @@ get "$B/App/List.aspx?NodeID=2&ID=1"
 check "list: photo node's titles link to PhotoLook.aspx" has 'PhotoLook.aspx?modeid=3&NodeID=2&ID=1'
 
 get "$L&txtPage=2&CurrentPage=2"
-check "paging: the second page with the previous link" has "GID=9&.*GID=1&.*id=\"Nextpage\"><a "
-get "$B/App/List.aspx$(echo "$page" | sed -n "s/.*id=\"Nextpage\"><a href='\([^']*\)'.*/\1/p")"
+check "paging: the second page with the previous link" has "GID=9&.*GID=1&.*id=\"Prevpage\"><a "
+get "$B/App/List.aspx$(echo "$page" | sed -n "s/.*id=\"Prevpage\"><a href='\([^']*\)'.*/\1/p")"
 check "paging: the linked page keeps the app" has 'Label1">Enterprise Portal<.*GID=12&.*GID=10&'
 get "$L&type=it%27s"
 check "paging: an apostrophe in type stays inside the links" has "type=it%27s&"

@@ -11,7 +11,7 @@
 </asp:Repeater>
 </ul>
 <asp:Label ID="Toppage" runat="server" />
-<asp:Label ID="Nextpage" runat="server" />
+<asp:Label ID="Prevpage" runat="server" />
 <asp:Label ID="Downpage" runat="server" />
 <asp:Label ID="Endpage" runat="server" />
 每页 <asp:TextBox ID="txtPage" runat="server" AutoPostBack="true" OnTextChanged="txtPage_TextChanged" />

@@ -33,7 +33,7 @@ public partial class App_List : System.Web.UI.Page
     protected PagedDataSource pds = new PagedDataSource();
     protected int ModelID;//模型ID
     protected int nextpagenum;
-    protected int downpagenum;
+    protected int prevpagenum;
 
     protected B_ModelField bfield = new B_ModelField();
     protected B_Model bmodel = new B_Model();
@@ -137,7 +137,7 @@ public partial class App_List : System.Web.UI.Page
         Egv.DataBind();  //绑定数据
         int allpagenum = pds.PageCount;
         int curpagenum = pds.CurrentPageIndex;
-        int downpagenum = page - 1;//上一页
+        int prevpagenum = page - 1;//上一页
         int nextpagenum = page + 1;//下一页
         int endpagenum = allpagenum;//结尾
         if ((allpagenum) <= page)
@@ -149,14 +149,14 @@ public partial class App_List : System.Web.UI.Page
         {
             Downpage.Enabled = true;
         }
-        if (downpagenum <= 0)
+        if (prevpagenum <= 0)
         {
-            downpagenum = 0;
-            Nextpage.Enabled = false;
+            prevpagenum = 0;
+            Prevpage.Enabled = false;
         }
         else
         {
-            Nextpage.Enabled = true;
+            Prevpage.Enabled = true;
         }
 
         DropDownList1.Items.Clear();
@@ -166,13 +166,13 @@ public partial class App_List : System.Web.UI.Page
         }
         DropDownList1.SelectedValue = page.ToString();
         Toppage.Text = "<a href='?Currentpage=0&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>首页</a>";
-        if (Nextpage.Enabled)
+        if (Prevpage.Enabled)
         {
-            Nextpage.Text = "<a href='?Currentpage=" + downpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>上一页</a>";
+            Prevpage.Text = "<a href='?Currentpage=" + prevpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>上一页</a>";
         }
         else
         {
-            Nextpage.Text = "上一页";
+            Prevpage.Text = "上一页";
         }
         if (Downpage.Enabled)
         {
