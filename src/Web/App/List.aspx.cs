@@ -52,9 +52,8 @@ public partial class App_List : System.Web.UI.Page
         {
             Bind();
         }
-        DataTable dt = new DataTable();
         ID = DataConverter.CLng(Request.QueryString["ID"]);
-        dt = app.Sel(ID);
+        DataTable dt = app.Sel(ID);
         if (dt.Rows.Count > 0)
         {
             Label1.Text = dt.Rows[0]["AppName"].ToString();
@@ -109,9 +108,9 @@ public partial class App_List : System.Web.UI.Page
 
         if (page <= 0)
             page = 1;
-        EvreTix.Model.M_Node node = bNode.GetNodeXML(DataConverter.CLng(NodeID));
+        EvreTix.Model.M_Node node = bNode.GetNodeXML(NodeID);
 
-        table = bll.GetContentList(DataConverter.CLng(NodeID), flag, title, type);
+        table = bll.GetContentList(NodeID, flag, title, type);
      
         Label2.Text = node.NodeName;
         PagedDataSource pds = new PagedDataSource();
@@ -136,13 +135,12 @@ public partial class App_List : System.Web.UI.Page
         Egv.DataSource = pds;
         Egv.DataBind();  //绑定数据
         int allpagenum = pds.PageCount;
-        int curpagenum = pds.CurrentPageIndex;
         int prevpagenum = page - 1;//上一页
         int nextpagenum = page + 1;//下一页
         int endpagenum = allpagenum;//结尾
-        if ((allpagenum) <= page)
+        if (allpagenum <= page)
         {
-            nextpagenum = (allpagenum);
+            nextpagenum = allpagenum;
             Downpage.Enabled = false;
         }
         else
@@ -168,7 +166,7 @@ public partial class App_List : System.Web.UI.Page
         Toppage.Text = "<a href='?Currentpage=0&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>首页</a>";
         if (Prevpage.Enabled)
         {
-            Prevpage.Text = "<a href='?Currentpage=" + prevpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>上一页</a>";
+            Prevpage.Text = "<a href='?Currentpage=" + prevpagenum + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>上一页</a>";
         }
         else
         {
@@ -176,13 +174,13 @@ public partial class App_List : System.Web.UI.Page
         }
         if (Downpage.Enabled)
         {
-            Downpage.Text = "<a href='?Currentpage=" + nextpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>下一页</a>";
+            Downpage.Text = "<a href='?Currentpage=" + nextpagenum + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>下一页</a>";
         }
         else
         {
             Downpage.Text = "下一页";
         }
-        Endpage.Text = "<a href='?Currentpage=" + endpagenum.ToString() + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>尾页</a>";
+        Endpage.Text = "<a href='?Currentpage=" + endpagenum + "&txtPage=" + pds.PageSize + "&type=" + Server.UrlEncode(Request["type"]) + "&NodeID=" + Request["NodeID"] + "&ID=" + Server.UrlEncode(Request["ID"]) + "' target='_self'>尾页</a>";
     }
     protected void txtPage_TextChanged(object sender, EventArgs e)
     {
@@ -212,7 +210,7 @@ public partial class App_List : System.Web.UI.Page
     {
         if (Request.QueryString["NodeID"] != null || Request.QueryString["NodeID"] != "")
         {
-            return Request.QueryString["NodeID"].ToString();
+            return Request.QueryString["NodeID"];
         }
         else
         {
