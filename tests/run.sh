@@ -8,7 +8,7 @@ jar=$(mktemp)
 ./start.sh > "$jar.log" 2>&1 &
 site=$!
 trap 'kill $site' EXIT
-for i in $(seq 60); do curl -s -o /dev/null "$B/Login.aspx" && break; sleep 1; done
+for i in $(seq 60); do curl -sf -o /dev/null "$B/Login.aspx" && break; sleep 1; done
 pass=0
 fail=0
 check() { if "${@:2}"; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
